@@ -1,0 +1,22 @@
+using DG.Tweening;
+using UnityEngine;
+
+public class RemoveHelpBox : MonoBehaviour
+{
+    void Start()
+    {
+        gamemanager.OnLevelCompleted += LevelCompleted;
+    }
+
+    /// <summary>
+    /// Unsubscribes from the static event before the object is destroyed.
+    /// </summary>
+    private void LevelCompleted()
+    {
+        gamemanager.OnLevelCompleted -= LevelCompleted;
+        if (gameObject)
+        {
+            Destroy(gameObject);
+        }
+    }
+}
