@@ -79,6 +79,7 @@ public class UIController : MonoBehaviour
 		{
 			screensparent[(int)LastScreen.LastOrDefault()].GetComponent<CPanel>().SetVisible(false,false);
 			LastScreen.RemoveAt(LastScreen.Count-1);
+			CurrentGameScreen=LastScreen.LastOrDefault();
 		}
 	}
 
