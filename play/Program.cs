@@ -71,7 +71,7 @@ public class Program
 		Console.WriteLine($"[{UIController.CurrentGameScreen}{(UIController.isPaused ? ", paused" : "")}] " + string.Join("  ", scene.root.GetComponentsInChildren<Text>().Select(text => text.gameObject.name + ": " + text.text.Replace("\n", " "))));
 		Camera camera = Camera.main;
 		Vector3 background = camera.gameObject.GetComponentsInChildren<Transform>()[1].localScale;
-		Console.WriteLine("  " + string.Concat(scene.root.GetComponentsInChildren<Button>().Select(button => button.gameObject.name + (button.interactable ? " on, " : " off, "))) + (scene.helpBox && scene.helpBox.activeInHierarchy ? "help box, " : "") + $"dim {scene.ui.PlayBG.color.a}, camera {camera.transform.localPosition} size {camera.orthographicSize}, background {background.x:0.##} x {background.y:0.##}");
+		Console.WriteLine("  " + string.Concat(scene.root.GetComponentsInChildren<Button>().Select(button => button.gameObject.name + (button.interactable ? " on, " : " off, "))) + (scene.helpBox && scene.helpBox.activeInHierarchy ? "help box, " : "") + $"dim {scene.ui.PlayBG.color.a}, camera ({camera.transform.localPosition.x}, {camera.transform.localPosition.y}, {camera.transform.localPosition.z}) size {camera.orthographicSize}, background {background.x:0.##} x {background.y:0.##}");
 		var tiles = scene.root.GetComponentsInChildren<piece>().ToDictionary(t => ((int)t.transform.localPosition.x, (int)t.transform.localPosition.y));
 		for (int row = gamemanager.Instance.puzzle.height - 1; tiles.Count > 0 && row >= 0; row--)
 			Console.WriteLine("  " + string.Concat(Enumerable.Range(0, gamemanager.Instance.puzzle.width).Select(column => Glyph(tiles[(column, row)]))));

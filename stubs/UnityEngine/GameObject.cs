@@ -19,7 +19,7 @@ public class GameObject : Object
 		components.Add(transform);
 	}
 
-	public bool activeInHierarchy
+	internal bool activeInHierarchy
 	{
 		get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 	}
@@ -62,7 +62,7 @@ public class GameObject : Object
 	}
 
 	// Calls the method of that name on each behaviour of this object.
-	public void SendMessage(string methodName)
+	internal void SendMessage(string methodName)
 	{
 		foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToArray())
 			behaviour.Send(methodName);

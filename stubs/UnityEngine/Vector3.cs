@@ -36,9 +36,4 @@ public struct Vector3
 		Vector3 d = a - b;
 		return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
 	}
-
-	public override string ToString()
-	{
-		return $"({x}, {y}, {z})";
-	}
 }
