@@ -52,8 +52,9 @@ public class CameraOverlay : MonoBehaviour
 					t.LookAt(GetComponent<Camera>().transform);
 					if (d < GetComponent<Camera>().nearClipPlane)
 					{
-						// adjust the distance so we can have the quad in front of the camera
-						Vector3 distAdjust = 1.1f * GetComponent<Camera>().nearClipPlane * t.forward;
+						// adjust the distance so we can have the quad in front of the camera: after LookAt the quad faces the camera,
+						// so it moves back along its own axis, away from it
+						Vector3 distAdjust = 1.1f * GetComponent<Camera>().nearClipPlane * Vector3.back;
 						t.Translate(distAdjust);
 						
 						d = Vector3.Distance(t.position, GetComponent<Camera>().transform.position);

@@ -244,6 +244,10 @@ public class JobTests
 		camera.orthographic = false;
 		scene.Frame();
 		Assert.Equal(Mathf.Tan(30 * Mathf.Deg2Rad) * 40, background.localScale.y, 3);
+		// A quad nearer than the near plane, off to one side, moves straight away from the camera.
+		background.localPosition = new Vector3(0.2f, 0, 0.1f);
+		scene.Frame();
+		Assert.Equal(0.2236f + 0.33f, Vector3.Distance(background.position, camera.transform.position), 3);
 	}
 
 	[Fact]

@@ -18,11 +18,6 @@ public class Transform : Component
 		get { return parent == null ? localPosition : parent.position + localPosition; }
 	}
 
-	public Vector3 forward
-	{
-		get { return Turn(new Vector3(0, 0, 1)); }
-	}
-
 	public void SetParent(Transform newParent)
 	{
 		parent?.children.Remove(this);

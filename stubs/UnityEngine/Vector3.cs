@@ -16,6 +16,11 @@ public struct Vector3
 		this.z = z;
 	}
 
+	public static Vector3 back
+	{
+		get { return new Vector3(0, 0, -1); }
+	}
+
 	public static Vector3 operator +(Vector3 a, Vector3 b)
 	{
 		return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
