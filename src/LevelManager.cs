@@ -129,6 +129,7 @@ public class LevelManager : MonoBehaviour
         int maxVal = 06;
         int maxGrid = 11;
 
+        leveldata.Clear();
         for (int i = minVal; i <= maxVal; i++)
         {
             for (int j = i; j <= maxGrid; j++)

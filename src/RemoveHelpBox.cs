@@ -8,6 +8,11 @@ public class RemoveHelpBox : MonoBehaviour
         gamemanager.OnLevelCompleted += LevelCompleted;
     }
 
+    void OnDestroy()
+    {
+        gamemanager.OnLevelCompleted -= LevelCompleted;
+    }
+
     /// <summary>
     /// Unsubscribes from the static event before the object is destroyed.
     /// </summary>

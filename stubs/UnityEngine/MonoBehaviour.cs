@@ -27,6 +27,13 @@ public class MonoBehaviour : Component
 		Send("OnEnable");
 	}
 
+	internal override void OnDestroyed()
+	{
+		base.OnDestroyed();
+		if (awake)
+			Send("OnDestroy");
+	}
+
 	// Runs the coroutine to its first yield; it goes on at the end of the frame.
 	public void StartCoroutine(IEnumerator routine)
 	{
