@@ -126,7 +126,7 @@ public class LevelManager : MonoBehaviour
     void GenerateStaticLevelData()
     {
         int minVal = 3;
-        int maxVal = 06;
+        int maxVal = 6;
         int maxGrid = 11;
 
         leveldata.Clear();
@@ -170,26 +170,25 @@ public class LevelManager : MonoBehaviour
     public void UpdateLevelInfo(int LevelNo)
     {
 
-        int t_levelNo = LevelNo;
         // No range starts below 1, so level 0 keeps this 3x2 grid after the loop.
-        if (t_levelNo == 0)
+        if (LevelNo == 0)
         {
             levelinfo.width = 3;
             levelinfo.height = 2;
             levelinfo.seedvalue = 1;
         }
         // 1015 is the sum of all 30 cell counts, which is where the last range ends.
-        if (t_levelNo <= 1015)
+        if (LevelNo <= 1015)
         {
             for (int i = 0; i < leveldata.Count; i++)
             {
-                if (t_levelNo >= leveldata[i].startlevel && t_levelNo <= leveldata[i].Endlevel)
+                if (LevelNo >= leveldata[i].startlevel && LevelNo <= leveldata[i].Endlevel)
                 {
                     levelinfo.width = leveldata[i].width;
                     levelinfo.height = leveldata[i].height;
                     // The seed counts from 0 within a range, so level 10 gives a 3x4 grid with
                     // seed 0.
-                    levelinfo.seedvalue = t_levelNo - leveldata[i].startlevel;
+                    levelinfo.seedvalue = LevelNo - leveldata[i].startlevel;
                     break;
                 }
             }
@@ -198,17 +197,17 @@ public class LevelManager : MonoBehaviour
         {
             // Past 1015, even levels use entry 28 (6x10) and odd levels use entry 29 (6x11). The
             // seed keeps growing with the level number. This needs all 30 entries.
-            if (t_levelNo % 2 == 0)
+            if (LevelNo % 2 == 0)
             {
                 levelinfo.width = leveldata[28].width;
                 levelinfo.height = leveldata[28].height;
-                levelinfo.seedvalue = t_levelNo - leveldata[28].startlevel;
+                levelinfo.seedvalue = LevelNo - leveldata[28].startlevel;
             }
             else
             {
                 levelinfo.width = leveldata[29].width;
                 levelinfo.height = leveldata[29].height;
-                levelinfo.seedvalue = t_levelNo - leveldata[29].startlevel;
+                levelinfo.seedvalue = LevelNo - leveldata[29].startlevel;
             }
         }
 
