@@ -469,10 +469,10 @@ public class UIController : MonoBehaviour
 	public void Btn_ShareLevelComplete()
 	{
 		SoundController.Instance.PlayButtonClick();
-		  StartCoroutine(SahreScreenshot());
+		  StartCoroutine(ShareScreenshot());
 	}
 
-	IEnumerator SahreScreenshot()
+	IEnumerator ShareScreenshot()
 	{
       yield return new WaitForEndOfFrame();
       int width=Screen.width;
