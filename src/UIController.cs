@@ -456,7 +456,7 @@ public class UIController : MonoBehaviour
 	{
 		SoundController.Instance.PlayLevelChange();
 
-		if(screensparent[1].activeSelf)
+		if(screensparent[(int)GameScreens.PLAYSCREEN].activeSelf)
 		{
           return;
 		}
