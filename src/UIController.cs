@@ -59,12 +59,11 @@ public class UIController : MonoBehaviour
 
 	public void ChangeScreen(GameScreens _Screenid,bool isDisableLastScreen=true)
 	{
-		int screenindex=(int)_Screenid;
 		if(isDisableLastScreen&&LastScreen.Count>0)
 		{
 			screensparent[(int)LastScreen.LastOrDefault()].GetComponent<CPanel>().SetVisible(false,false);
 		}
-		screensparent[screenindex].GetComponent<CPanel>().SetVisible(true,false);
+		screensparent[(int)_Screenid].GetComponent<CPanel>().SetVisible(true,false);
 		CurrentGameScreen=_Screenid;
 		LastScreen.Add(_Screenid);
 		if(LastScreen.Count>5)
@@ -182,7 +181,7 @@ public class UIController : MonoBehaviour
 
 
 		UM_ExampleStatusBar.text =  "Player Connected";
-		long LevelIndex =SA.Common.Pattern.Singleton<UM_GameServiceManager>.Instance.GetCurrentPlayerScore("leaderboard_loop_chain",UM_TimeSpan.ALL_TIME, UM_CollectionType.PUBLIC).LongScore;
+		long LevelIndex =Singleton<UM_GameServiceManager>.Instance.GetCurrentPlayerScore("leaderboard_loop_chain",UM_TimeSpan.ALL_TIME, UM_CollectionType.PUBLIC).LongScore;
 		if(LevelIndex>LevelManager.LastUnlockedLevel)
 		{
 			LevelManager.LastUnlockedLevel=(int)LevelIndex;
@@ -207,12 +206,12 @@ public class UIController : MonoBehaviour
 	public void Btn_LeaderBoard()
 	{
 		 SoundController.Instance.PlayButtonClick();
-		if(SA.Common.Pattern.Singleton<UM_GameServiceManager>.Instance.ConnectionSate==UM_ConnectionState.CONNECTED)
+		if(Singleton<UM_GameServiceManager>.Instance.ConnectionSate==UM_ConnectionState.CONNECTED)
 		{
-			SA.Common.Pattern.Singleton<UM_GameServiceManager>.Instance.ShowLeaderBoardUI("leaderboard_loop_chain");
+			Singleton<UM_GameServiceManager>.Instance.ShowLeaderBoardUI("leaderboard_loop_chain");
 		}else
 		{
-        SA.Common.Pattern.Singleton<UM_GameServiceManager>.Instance.Connect();
+        Singleton<UM_GameServiceManager>.Instance.Connect();
 		}
 	}
 
@@ -435,8 +434,8 @@ public class UIController : MonoBehaviour
 		SoundController.Instance.PlayLevelComplete();
 		MenuToggleState(false);
 		txt_completedLevel.text="#"+LevelManager.CurrentLevel.ToString();
-        SA.Common.Pattern.Singleton<UM_GameServiceManager>.Instance.SubmitScore("leaderboard_loop_chain",LevelManager.CurrentLevel,0L);
-        ChangeScreen(UIController.GameScreens.LEVELCOMPLETESCREEN);
+        Singleton<UM_GameServiceManager>.Instance.SubmitScore("leaderboard_loop_chain",LevelManager.CurrentLevel,0L);
+        ChangeScreen(GameScreens.LEVELCOMPLETESCREEN);
 		if(LevelManager.CurrentLevel>=5&&(LevelManager.CurrentLevel%2==0))
 		{
 			Invoke("ShowDelayedInterstitial",1f);
@@ -444,7 +443,7 @@ public class UIController : MonoBehaviour
 
         FB.LogAppEvent(
     	    "fb_mobile_level_achieved",
-    	    (float)LevelManager.CurrentLevel,
+    	    LevelManager.CurrentLevel,
     	    new Dictionary<string, object>() { { "fb_level", ("Level Cleared" + LevelManager.CurrentLevel.ToString()) } });
 	}
 	void ShowDelayedInterstitial()
@@ -574,7 +573,7 @@ public class UIController : MonoBehaviour
 		   break;
 		  }
         
-		   FB.LogAppEvent("fb_mobile_purchase", null, new Dictionary<string, object>() { { "fb_content_id", result.product.id.ToString() } });
+		   FB.LogAppEvent("fb_mobile_purchase", null, new Dictionary<string, object>() { { "fb_content_id", result.product.id } });
 
 		} else {
 	    	UM_ExampleStatusBar.text =  "Product " + result.product.id + " purchase Failed" ;
@@ -583,8 +582,8 @@ public class UIController : MonoBehaviour
 	//>> ------------------------------------------------------------------- ADJUST CAMERA POSITION
 	void AdjustCameraPosition()
 	{
-	 float spawnX=(float)gamemanager.Instance.puzzle.width;
-	 float Spawny=(float)gamemanager.Instance.puzzle.height;
+	 float spawnX=gamemanager.Instance.puzzle.width;
+	 float Spawny=gamemanager.Instance.puzzle.height;
 	 camtransform.localPosition=new Vector3(((spawnX/2)-0.5f),((Spawny/2)-0.5f),-10f);
 	 Camera.main.orthographicSize=7.5f;
 	}
@@ -594,7 +593,7 @@ public class UIController : MonoBehaviour
 	/// </summary>
 	void LoadLastVolumeState()
 	{
-     AudioListener.volume=(float)PlayerPrefs.GetInt("VolumeState",1);
+     AudioListener.volume=PlayerPrefs.GetInt("VolumeState",1);
 		int volumestate=(int)AudioListener.volume;
 	  img_BtnsoundMainscreen.sprite=sp_sound[volumestate];
 	  img_BtnsoundPlayscreen.sprite=sp_sound[volumestate];
